@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class ButtonSprites : MonoBehaviour
+{
+	[SerializeField]
+	public Sprite[] sprites;
+
+	public ButtonSprites()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HintSelector : MonoBehaviour 
+{
+	[SerializeField]
+	int		frameNum;
+
+	void OnEnable()
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Screw : MonoBehaviour {
+
+	public virtual void OnMouseUp () {
+		transform.parent.SendMessage("OnScrewTapped", gameObject);
+	}
+
+}

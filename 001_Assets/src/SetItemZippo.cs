@@ -1,0 +1,62 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SetItemZippo : MonoBehaviour
+{
+
+	[SerializeField]
+	private GameObject _item;
+	[SerializeField]
+	private AudioSource soundSet;
+
+	[SerializeField]
+	private GameObject spSet;
+	private string _name;
+	private string _key;
+	public virtual void Awake()
+	{
+		_name = _item.name;
+		_key = ("iss" + _name);
+	}
+
+	public virtual void OnEnable()
+	{
+		SetEnable();
+	}
+
+	public virtual void SetEnable()
+	{
+		if (Settings.data[_key] == 1)
+		{
+			spSet.SetActive(true);
+			BoxCollider2D coll = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+			coll.enabled = false;
+		}
+		else
+		{
+			spSet.SetActive(false);
+			BoxCollider2D coll = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+			coll.enabled = true;
+		}
+	}
+
+	public virtual void OnMouseUp()
+	{
+		if (ItemManager.IsSelect(_name) && Settings.data[_key] == 0)
+		{
+			Settings.data[_key] = 1;
+			SoundManager.PlaySound(soundSet);
+			SetEnable();
+			ItemManager.HideItem(_name);
+			Settings.Save();
+			if (Settings.data["issPiece1"] == 1 && Settings.data["issPiece2"] == 1 && Settings.data["issPiece3"] == 1)
+			{
+				SoundManager.PlaySound("KeyOpen");
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class AdInterstitial : MonoBehaviour {
+    void Start() {
+        if (Settings.isSaved) {
+        }
+    }
+
+    void OnApplicationPause(bool pause) {
+        if(!pause) {
+            Debug.Log("OnApplicationPause!");
+        }
+    }
+}
