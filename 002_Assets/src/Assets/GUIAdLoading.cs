@@ -4,6 +4,9 @@ using System.Collections;
 [System.Serializable]
 public partial class GUIAdLoading : MonoBehaviour
 {
+    [SerializeField]
+    GameObject img;
+
     // オブジェクトの開始時に呼ばれる処理
     public virtual void Start()
     {

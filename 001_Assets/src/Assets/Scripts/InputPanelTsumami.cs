@@ -44,12 +44,12 @@ class InputPanelTsumami : ClsAudio
 
 		if (debugMode) {
 			Settings.data [_name + "_isCleared"] = 0;
-			Settings.data [_name + "rot"] = (float)0;
+			Settings.data [_name + "rot"] = 0;
 			Settings.data [_name + "open"] = 0;
 		}
 		if (!reScene) {
 			Settings.data [_name + "_isCleared"] = 0;
-			Settings.data [_name + "rot"] = (float)0;
+			Settings.data [_name + "rot"] = 0;
 			Settings.data [_name + "open"] = 0;
 		}
 		if (OpenAfterClear) {//鍵はボタンが持つ
@@ -133,7 +133,7 @@ class InputPanelTsumami : ClsAudio
 	public virtual void ResetData()
 	{
 		Settings.data [_name + "_isCleared"] = 0;
-		Settings.data [_name + "rot"] = (float)0;
+		Settings.data [_name + "rot"] = 0;
 		Settings.data [_name + "open"] = 0;
 		Settings.Save ();
 	}

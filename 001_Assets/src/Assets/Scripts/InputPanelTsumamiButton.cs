@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-class InputPanelTsumamiButton : ClsRotationBase
+partial class InputPanelTsumamiButton : ClsRotationBase
 {
 	[SerializeField] public GameObject _sprites;
 	Sprite[] sprites;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class InputPanelTsumami : MonoBehaviour {
+public class InputPanel : MonoBehaviour {
 
 	//16bit
 	[SerializeField]

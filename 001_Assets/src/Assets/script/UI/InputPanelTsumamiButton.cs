@@ -1,15 +1,8 @@
 using UnityEngine;
 
-[System.Serializable]
-public class InputPanelTsumamiButton : MonoBehaviour {
+public partial class InputPanelTsumamiButton : ClsRotationBase {
 
-	[HideInInspector]
-	public int no;
 	private bool isPress;
-
-	public virtual void Init (int _no) {
-		no = _no;
-	}
 
 	public virtual void OnMouseUp () {
 		if (!isPress) {

@@ -14,6 +14,8 @@ public class Settings : MonoBehaviour {
     [NonSerialized]
     public static string homeURL;
     [NonSerialized]
+    public static string beldaraURL = "http://beldara.example/";
+    [NonSerialized]
     public static string appsURL;
 	[NonSerialized]
 	public static string appsURL_ja = "https://play.google.com/store/apps/developer?id=Example+Games";
