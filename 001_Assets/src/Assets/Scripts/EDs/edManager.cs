@@ -43,7 +43,7 @@ public class edManager : MonoBehaviour {
 
 	public IEnumerator GetNo()
 	{
-		string url = "http://www.escape-rank.example/getclearno.php";
+		string url = Settings.rankingURL;
 
 		WWWForm f = new WWWForm();
 		f.AddField("app", Settings.appID);

@@ -58,6 +58,9 @@ public class SNSManager_ : MonoBehaviour {
         }
     }
 
+    void OnIntroduceClick() { CallTwitterTitle(); }
+    void OnShareClick(int no) { CallTwitter(no); }
+
     public static void CallTwitterTitle() { CallTwitterSub( GetIntroduceString() ); }
     public static void CallFacebookTitle() { CallFacebookSub( GetIntroduceString() ); }
     public static void CallLineTitle() { CallLineSub( GetIntroduceString() ); }

@@ -26,6 +26,8 @@ public class Settings : MonoBehaviour {
 	[NonSerialized]
     public static string wwlURL = "http://wwl.example/";
     [NonSerialized]
+    public static string rankingURL = "http://www.escape-rank.example/getclearno.php";
+    [NonSerialized]
     public static string twitterURL = "https://twitter.com/example_user";
 	[NonSerialized]
 	public static string facebookURL = "https://ja-jp.facebook.com/pages/ExampleGames/000000000000000";
