@@ -180,6 +180,21 @@ public class Settings : MonoBehaviour {
         InitSub("Flag_Num", 0, 4);
         InitSub("Flag_isCleared", 0);
 		
+        InitSub("Switch_Num", 0);
+        InitSub("TrainSwitch_isPushed", 0);
+        InitSub("issBall", 0);
+        InitSub("issHammer1", 0);
+        InitSub("issHammer2", 0);
+        InitSub("issPiece1", 0);
+        InitSub("issPiece2", 0);
+        InitSub("issPiece3", 0);
+        InitSub("issSword", 0);
+        InitSub("isvHole", 0);
+        InitSub("issIronBall", 0);
+        InitSub("isFire", 0);
+        InitSub("isPushClockButton", 0);
+        InitSub("Bomb_Num", 0, 4);
+		
         data_Default = data;
     }
 

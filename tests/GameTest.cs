@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Parts;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from an empty engine and a new saved game, with the console captured.
+public abstract class GameTest : IDisposable
+{
+	readonly StringWriter console = new StringWriter();
+
+	protected GameTest()
+	{
+		Host.Reset();
+		AdManagerReward.answer = "Failed";
+		Console.SetOut(console);
+	}
+
+	public void Dispose() => Host.Reset();
+
+	protected string Printed => console.ToString();
+
+	protected int Times(string line) => Printed.Split('\n').Count(l => l == line);
+
+	// Builds a scene as the engine loads one (the managers and an ItemManager holding the given
+	// items first), then runs its first frame.
+	protected static void Load(Action build, params (string name, int slot)[] items)
+	{
+		Host.Register("test", () => {
+			Managers();
+			Items(items);
+			build();
+		});
+		Host.LoadScene("test");
+		Host.Run(Host.FrameSeconds);
+	}
+
+	protected static GameObject Item(string name) => At("ItemManager/Items/" + name);
+
+	protected static void Tap(GameObject go) => Assert.True(Host.Tap(go), go.name + " takes no tap");
+
+	protected static int Data(string key) => Settings.data[key];
+
+	// The example's scenes: loads one and runs the given game time.
+	protected static void Play(string scene, float seconds = Host.FrameSeconds)
+	{
+		Scenes.Register();
+		Host.LoadScene(scene);
+		Host.Run(seconds);
+	}
+
+	// An object by its path from a root, as the example prints it.
+	protected static GameObject At(string path)
+	{
+		string[] parts = path.Split('/', 2);
+		GameObject root = Host.Roots.First(go => go.name == parts[0]);
+		return parts.Length == 1 ? root : root.transform.Find(parts[1]).gameObject;
+	}
+
+	protected static void TapAt(string path, float seconds = 0.5f)
+	{
+		Tap(At(path));
+		Host.Run(seconds);
+	}
+
+	// A frame with a tappable object in it; returns the tappable object.
+	protected static GameObject InFrame(string name, bool active = true) => Button(name, Obj(name + "Frame", null, active));
+}
