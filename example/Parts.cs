@@ -37,11 +37,10 @@ public static class Parts
 	public static AudioSource Sound(string name, GameObject parent) => Obj(name, parent).Add<AudioSource>();
 
 	// A button that calls a method on the given object (the game's OnMouseUp component).
-	public static GameObject Call(string name, GameObject parent, GameObject target, string function, string variable = null)
+	public static GameObject Call(string name, GameObject parent, GameObject target, string function)
 	{
 		GameObject go = Button(name, parent);
-		go.Add<OnMouseUp>().Set("kind", eOnMouseUpKind.Option).Set("callObject", target).Set("callFunction", function)
-			.Set("useVariable", variable != null).Set("callVariable", variable);
+		go.Add<OnMouseUp>().Set("kind", eOnMouseUpKind.Option).Set("callObject", target).Set("callFunction", function);
 		return go;
 	}
 

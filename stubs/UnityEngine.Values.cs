@@ -20,7 +20,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform { Android, WindowsPlayer }
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public enum KeyCode { Escape }
 
@@ -50,7 +50,7 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+		internal static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
 		public static Quaternion AngleAxis(float angle, Vector3 axis)
 		{

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInOutBack }
+	public enum EaseType { linear }
 
 	float from, to, seconds, elapsed;
 	string oncomplete;

@@ -40,6 +40,13 @@ public abstract class GameTest : IDisposable
 
 	protected static GameObject Item(string name) => At("ItemManager/Items/" + name);
 
+	// Puts the item in its slot and selects it there.
+	protected static void Select(string item)
+	{
+		ItemManager.ShowItem(item);
+		Tap(ItemManager.GetSlotItem(item).sr.transform.parent.gameObject);
+	}
+
 	protected static void Tap(GameObject go) => Assert.True(Host.Tap(go), go.name + " takes no tap");
 
 	protected static int Data(string key) => Settings.data[key];

@@ -114,8 +114,7 @@ public class PanelTests : GameTest
 				new ButtonDataItem { button = PanelButton<InputPanelItemButton>("b1", sprites), ans = 2 } });
 		}, ("Board1", 0), ("Board2", 1), ("Lamp", 2));
 		foreach (string item in new[] { "Lamp", "Board2" }) {
-			ItemManager.ShowItem(item);
-			Tap(ItemManager.GetSlotItem(item).sr.transform.parent.gameObject);
+			Select(item);
 			Press("b0");
 		}
 		Assert.NotNull(ItemManager.GetSlotItem("Lamp"));
@@ -123,9 +122,8 @@ public class PanelTests : GameTest
 		Press("b0");
 		Assert.NotNull(ItemManager.GetSlotItem("Board2"));
 		Assert.False(Cleared);
-		ItemManager.ShowItem("Board1");
 		foreach ((string item, string button) in new[] { ("Board1", "b0"), ("Board2", "b1") }) {
-			Tap(ItemManager.GetSlotItem(item).sr.transform.parent.gameObject);
+			Select(item);
 			Press(button);
 		}
 		Assert.True(Cleared);

@@ -7,12 +7,6 @@ using static Parts;
 // Job 6: using the selected item.
 public class UseItemTests : GameTest
 {
-	static void Select(string item)
-	{
-		ItemManager.ShowItem(item);
-		Tap(ItemManager.GetSlotItem(item).sr.transform.parent.gameObject);
-	}
-
 	static bool Held(string item) => ItemManager.GetSlotItem(item) != null;
 
 	[Fact]
