@@ -7,7 +7,7 @@ using static Parts;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts from an empty engine and a new saved game, with the console captured.
+// Each test starts from an empty engine, a new saved game and an English phone, with the console captured.
 public abstract class GameTest : IDisposable
 {
 	readonly StringWriter console = new StringWriter();
@@ -15,6 +15,7 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Host.Reset();
+		Application.systemLanguage = SystemLanguage.English;
 		AdManagerReward.answer = "Failed";
 		Console.SetOut(console);
 	}
