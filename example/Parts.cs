@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 // Pieces that the example's scenes (and the tests' small scenes) are built from, wired as the
@@ -23,6 +24,14 @@ public static class Parts
 		GameObject go = Obj(name, parent, active);
 		go.AddComponent<BoxCollider2D>();
 		return go;
+	}
+
+	// An object by its path from a root ("Title/NewGame"), as the example prints it; null where none.
+	public static GameObject At(string path)
+	{
+		string[] parts = path.Split('/', 2);
+		Transform t = Host.Roots.FirstOrDefault(go => go.name == parts[0])?.transform;
+		return parts.Length == 1 || t == null ? t?.gameObject : t.Find(parts[1])?.gameObject;
 	}
 
 	public static T Add<T>(this GameObject go) where T : Component => go.AddComponent<T>();

@@ -19,7 +19,7 @@ static class Program
 		for (string line = ""; line != null && line != "quit" && !Host.QuitRequested; line = Console.ReadLine()?.Trim()) {
 			if (line.StartsWith("wait ")) Host.Run(float.Parse(line.Substring(5)));
 			else if (line == "back") Host.ReleaseKey(KeyCode.Escape);
-			else if (line != "" && !Host.Tap(Find(line))) Console.WriteLine("(nothing to tap at " + line + ")");
+			else if (line != "" && !Host.Tap(Parts.At(line))) Console.WriteLine("(nothing to tap at " + line + ")");
 			Host.Run(1);
 			Print();
 		}
@@ -28,9 +28,6 @@ static class Program
 	static string PathOf(GameObject go) => go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
 
 	static GameObject[] Shown() => Host.Roots.SelectMany(Host.Tree).Where(go => go.activeInHierarchy).ToArray();
-
-	static GameObject Find(string path) =>
-		Host.Roots.SelectMany(Host.Tree).Where(go => PathOf(go) == path).OrderBy(go => !Host.IsTappable(go)).FirstOrDefault();
 
 	static void Print()
 	{

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Parts;
 
 // Job 12: the ending, with the ranking server's stand-in.
 public class EndingTests : GameTest

@@ -60,14 +60,6 @@ public abstract class GameTest : IDisposable
 		Host.Run(seconds);
 	}
 
-	// An object by its path from a root, as the example prints it.
-	protected static GameObject At(string path)
-	{
-		string[] parts = path.Split('/', 2);
-		GameObject root = Host.Roots.First(go => go.name == parts[0]);
-		return parts.Length == 1 ? root : root.transform.Find(parts[1]).gameObject;
-	}
-
 	protected static void TapAt(string path, float seconds = 0.5f)
 	{
 		Tap(At(path));

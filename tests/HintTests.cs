@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Parts;
 
 // Job 11: hints, through the example's room.
 public class HintTests : GameTest

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Parts;
 
 // Job 3: into the room, back to the title, and continue.
 public class RoomTests : GameTest

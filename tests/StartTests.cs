@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Parts;
 
 // Job 1: start and saved game.
 public class StartTests : GameTest

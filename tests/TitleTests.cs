@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Parts;
 
 // Job 2: the title, how-to and information pages.
 public class TitleTests : GameTest
