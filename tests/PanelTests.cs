@@ -165,8 +165,10 @@ public class PanelTests : GameTest
 					new ButtonTsumamiData { button = PanelButton<InputPanelTsumamiButton>("k1", sprites) } });
 				allOff ??= panel;
 			}
+			panel.transform.Find("k0").rotation = Quaternion.Euler(0, 0, 30);
 		});
 		GameObject kiban = panel;
+		Assert.Equal(30, kiban.transform.Find("k0").rotation.eulerAngles.z, 1);
 		panel = allOff;
 		Press("k0");
 		Assert.False(Cleared);

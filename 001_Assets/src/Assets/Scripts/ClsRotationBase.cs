@@ -55,7 +55,7 @@ public class ClsRotationBase : MonoBehaviour
 
 	public virtual void SetRotation()
 	{
-		transform.rotation = Quaternion.Euler (0, 0, angle);
+		if (isInit) transform.rotation = Quaternion.Euler (0, 0, angle);
 	}
 
 	public virtual int GetRotation()
