@@ -1,5 +1,5 @@
-// A stand-in for the iTween plug-in: Hash, RotateTo (turns to "z" over "time" seconds, 1 s where
-// none is given, then sends "oncomplete" to "oncompletetarget") and EaseType. Easing is not modelled.
+// A stand-in for the iTween plug-in: Hash, RotateTo (turns the short way to "z" over "time" seconds,
+// 1 s where none is given, then sends "oncomplete" to "oncompletetarget") and EaseType. Easing is not modelled.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -22,8 +22,9 @@ public class iTween : MonoBehaviour
 	public static void RotateTo(GameObject target, Hashtable args)
 	{
 		var tween = target.AddComponent<iTween>();
-		tween.from = target.transform.rotation.eulerAngles.z;
 		tween.to = Convert.ToSingle(args["z"]);
+		// the short way round to the same end angle
+		tween.from = tween.to - ((tween.to - target.transform.rotation.eulerAngles.z) % 360 + 540) % 360 + 180;
 		tween.seconds = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1;
 		tween.oncomplete = args["oncomplete"] as string;
 		tween.target = args["oncompletetarget"] as GameObject ?? target;

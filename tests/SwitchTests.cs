@@ -61,7 +61,10 @@ public class SwitchTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Wheel_Num"));
 		Host.Run(0.4f);
 		Assert.Equal(315, wheel.transform.rotation.eulerAngles.z, 1);
-		for (int i = 0; i < 7; i++) TapAt("wheelFrame/wheel", 0.4f);
+		TapAt("wheelFrame/wheel", 0.14f);
+		Assert.InRange(wheel.transform.rotation.eulerAngles.z, 270, 315);
+		Host.Run(0.26f);
+		for (int i = 0; i < 6; i++) TapAt("wheelFrame/wheel", 0.4f);
 		Assert.Equal(0, Data("Wheel_Num"));
 		Assert.Equal(8, Times("[sound] Zenmai"));
 	}
