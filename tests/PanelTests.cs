@@ -153,7 +153,7 @@ public class PanelTests : GameTest
 	}
 
 	[Fact]
-	public void TheKnobPanelClearsWhenHalfItsKnobsStandOpenAndOpensAfter()
+	public void TheKnobPanelClearsWhenShownWithItsKnobsOpenAndOpensAfter()
 	{
 		GameObject allOff = null;
 		Load(() => {
@@ -174,13 +174,26 @@ public class PanelTests : GameTest
 		Assert.False(Cleared);
 		Assert.Equal(0, panel.transform.Find("k0").GetComponent<InputPanelTsumamiButton>().GetRotation());
 		panel = kiban;
-		Press("k1");
 		Assert.True(Cleared);
+		Assert.Equal(1, PlayerPrefs.GetInt("Kiban_isCleared"));
 		Press("k1");
 		Assert.True(next.activeSelf);
 		Assert.Contains("[sound] open", Printed);
 		ShowAgain();
 		Assert.True(Cleared);
+	}
+
+	// A panel that keeps its data shows the clear saved before a restart from its first showing on.
+	[Fact]
+	public void AKnobPanelKeepingItsDataIsClearedWhenShownAfterARestart()
+	{
+		PlayerPrefs.SetInt("Kiban_isCleared", 1);
+		Load(() => Panel<InputPanelTsumami>("Kiban").Set("notDeleteData", true).Set("reScene", true).Set("OpenAfterClear", true)
+			.Set("OpenAfterAllTappedOff", true).Set("sounds", new[] { Sound("turn", panel), Sound("ok", panel), Sound("open", panel) })
+			.Set("buttons", new[] { new ButtonTsumamiData { button = PanelButton<InputPanelTsumamiButton>("k0", Sprites(1)) } }));
+		Assert.True(Cleared);
+		Press("k0");
+		Assert.True(next.activeSelf);
 	}
 
 	[Fact]

@@ -33,28 +33,28 @@ class InputPanelTsumami : ClsAudio
 
     [SerializeField] bool notDeleteData = false;
 
-    [SerializeField, Tooltip("Start関数が開始した瞬間にSaveDataが空いていなら開く。鍵の持ち越しが多いのでギミック的にはほぼ必要")] bool init_open_on_start;
+    [SerializeField, Tooltip("LoadData関数が開始した瞬間にSaveDataが空いていなら開く。鍵の持ち越しが多いのでギミック的にはほぼ必要")] bool init_open_on_start;
 
     [HideInInspector] public GameObject parent;
     bool onAllOffReset = false;
 
-	public virtual void Start()
+	public virtual void LoadData()
 	{
-        if (notDeleteData) return;
-
-		if (debugMode) {
-			Settings.data [_name + "_isCleared"] = 0;
-			Settings.data [_name + "rot"] = 0;
-			Settings.data [_name + "open"] = 0;
-		}
-		if (!reScene) {
-			Settings.data [_name + "_isCleared"] = 0;
-			Settings.data [_name + "rot"] = 0;
-			Settings.data [_name + "open"] = 0;
-		}
-		if (OpenAfterClear) {//鍵はボタンが持つ
-			Settings.data [_name + "_isCleared"] = 0;
-		}
+        if (!notDeleteData) {
+			if (debugMode) {
+				Settings.data [_name + "_isCleared"] = 0;
+				for (var i = 0; i < buttons.Length; i++) Settings.data [_name + "rot" + i] = 0;
+				Settings.data [_name + "open"] = 0;
+			}
+			if (!reScene) {
+				Settings.data [_name + "_isCleared"] = 0;
+				for (var i = 0; i < buttons.Length; i++) Settings.data [_name + "rot" + i] = 0;
+				Settings.data [_name + "open"] = 0;
+			}
+			if (OpenAfterClear) {//鍵はボタンが持つ
+				Settings.data [_name + "_isCleared"] = 0;
+			}
+        }
 
 		isCleared = Settings.data [_name + "_isCleared"];
         if (init_open_on_start) {
@@ -71,6 +71,7 @@ class InputPanelTsumami : ClsAudio
 			buttons [i].scr = (InputPanelTsumamiButton)buttons [i].button.GetComponent (typeof(InputPanelTsumamiButton));
 			buttons [i].scr.Init (i);
 		}
+		LoadData ();
 	}
 
 	public virtual void Update()
@@ -119,21 +120,21 @@ class InputPanelTsumami : ClsAudio
 
 	public virtual void SaveData()
 	{
-		if (isCleared == 0) { //クリアしたら保存しない
-			Settings.data [_name + "_isCleared"] = 0;			
+		Settings.data [_name + "_isCleared"] = isCleared;
+		if (isCleared == 0) { //クリアしたらつまみは保存しない
 			Settings.data [_name + "open"] = GetOpenButtonCnt (buttons);
 			for (var i = 0; i < buttons.Length; i++) {
 				Settings.data [_name + "rot" + i] = buttons [i].scr.GetRotation ();
 			}		
-			Settings.Save ();		
 		}
+		Settings.Save ();
 
 	}
 
 	public virtual void ResetData()
 	{
 		Settings.data [_name + "_isCleared"] = 0;
-		Settings.data [_name + "rot"] = 0;
+		for (var i = 0; i < buttons.Length; i++) Settings.data [_name + "rot" + i] = 0;
 		Settings.data [_name + "open"] = 0;
 		Settings.Save ();
 	}
