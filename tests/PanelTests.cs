@@ -201,7 +201,7 @@ public class PanelTests : GameTest
 	{
 		GameObject knob = null;
 		Load(() => {
-			InputPanel arrows = Panel<InputPanel>("Woodbox2").Set("ans", new[] { 0, 0, 1 }).Set("tsumami", knob = Obj("knob", panel));
+			InputPanel arrows = Panel<InputPanel>("Woodbox2").Set("ans", new[] { 0, 0, 1 }).Set("tsumami", knob = Obj("knob", panel)).Set("OpenAfterClear", true);
 			GameObject sprites = Sprites(1);
 			arrows.Set("buttons", new[] { new ButtonTsumamiData { button = PanelButton<InputPanelTsumamiButton>("left", sprites) },
 				new ButtonTsumamiData { button = PanelButton<InputPanelTsumamiButton>("right", sprites) } }).Set("soundNG", Sound("ng", panel));
@@ -219,5 +219,7 @@ public class PanelTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Woodbox2_isCleared"));
 		ShowAgain();
 		Assert.True(Cleared);
+		Press("left");
+		Assert.True(next.activeSelf);
 	}
 }

@@ -138,6 +138,7 @@ public class InputPanel : MonoBehaviour {
 		if (result == "OK") {
 			yield return new WaitForSeconds(0.4f);	//0.3sec＋アニメ時の余裕で0.1sec
 			Clear();
+			EnableButtons();
 		}
 		else if (result == "NG_RESET") {
 			yield return new WaitForSeconds(0.4f);	//0.3sec＋アニメ時の余裕で0.1sec
