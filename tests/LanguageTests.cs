@@ -15,6 +15,7 @@ public class LanguageTests : GameTest
 		Sprite en = new Sprite { name = "en" }, jp = new Sprite { name = "ja" };
 		GameObject sprite = null, image = null, text = null, button = null;
 		Application.systemLanguage = language;
+		PlayerPrefs.SetString("Items", "Lamp,,,,,");
 		Load(() => {
 			(sprite = Obj("sprite")).Add<SpriteRenderer>().sprite = en;
 			sprite.Add<SpriteLocalizerImage>().Set("spJapanese", jp);
@@ -33,6 +34,7 @@ public class LanguageTests : GameTest
 		Assert.Equal(ja ? 20 : 14, text.GetComponent<Text>().fontSize);
 		Assert.Equal(ja, button.transform.Find("ja").gameObject.activeSelf);
 		Assert.Equal(!ja, button.transform.Find("en").gameObject.activeSelf);
+		Assert.Equal(expected, ItemManager.GetSlotItem("Lamp").sr.sprite.name);
 		ItemManager.ShowItem("Lamp");
 		Assert.Equal(expected, ItemManager.GetSlotItem("Lamp").sr.sprite.name);
 		Assert.Equal(ja ? "http://games.example/i/" : "http://games.example/ien/", Settings.homeURL);

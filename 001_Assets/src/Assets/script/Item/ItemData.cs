@@ -18,6 +18,8 @@ public class ItemData : MonoBehaviour {
 				sprite = sprite_ja;
 			else 
 				sprite = sprite_en;
+			SlotData sd = ItemManager.GetSlotItem(itemName);
+			if (sd != null) sd.sr.sprite = sprite;
 		}
 	}
 }
