@@ -56,7 +56,8 @@ public class edManager : MonoBehaviour {
 		//エラーチェック
 		if( !string.IsNullOrEmpty( www.error ) ){
 			Debug.Log("get no. error.");
-		} else if (int.TryParse (www.text, out no)) {
+		} else if (int.TryParse (www.text, out int n)) {
+			no = n;
 			Debug.Log("get no. success.");
 		}
 	}

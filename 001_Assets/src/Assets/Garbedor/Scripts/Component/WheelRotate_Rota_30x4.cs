@@ -18,8 +18,8 @@ public class WheelRotete : MonoBehaviour
 
 	public virtual void OnEnable ()
 	{
-		Debug.Log(_name + "_Num : " + idx);
 		idx = Settings.data[_name + "_Num"];
+		Debug.Log(_name + "_Num : " + idx);
 		transform.rotation = Quaternion.Euler(0, 0, idx * -45);
 		isRotating = false;
 	}
