@@ -127,7 +127,7 @@ public class ItemManager : MonoBehaviour {
 	}
 	
 	public static void ShowItem (string _name) {
-		ItemData itemData = items.ContainsKey(_name) ? items[_name] : null;
+		items.TryGetValue(_name, out ItemData itemData);
 		if (itemData) {
 			if (slots[itemData.idx].itemName != string.Empty) Debug.LogWarning(slots[itemData.idx].itemName + "->" + itemData.itemName);
 			slots[itemData.idx].itemName = itemData.itemName;
