@@ -28,7 +28,7 @@ public class GetCat : MonoBehaviour
 	public virtual void Awake()
 	{
 		this._name = this._item.name;
-		this._key = Boo.Lang.Runtime.RuntimeServices.op_Addition("isv", this._name);
+		this._key = "isv" + this._name;
 		sp = transform.GetChild(0).gameObject;
 	}
 

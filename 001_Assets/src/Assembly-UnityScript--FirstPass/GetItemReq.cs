@@ -22,7 +22,7 @@ public class GetItemReq : MonoBehaviour
 	public virtual void Awake()
 	{
 		this._name = this._item.name;
-		this._key = Boo.Lang.Runtime.RuntimeServices.op_Addition("isv", this._name);
+		this._key = "isv" + this._name;
 	}
 
 	public virtual void OnEnable()

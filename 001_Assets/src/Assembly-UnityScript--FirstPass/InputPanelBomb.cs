@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 [Serializable]
 public class InputPanelBomb : MonoBehaviour
 {
@@ -53,10 +51,10 @@ public class InputPanelBomb : MonoBehaviour
 	{
 		int index = 0;
 		Debug.Log("Bomb OnEnabled");
-		isCleared = Settings.data[Boo.Lang.Runtime.RuntimeServices.op_Addition(this._name, "_isCleared")];
+		isCleared = Settings.data[this._name + "_isCleared"];
 		for (index = 0; index < this.buttons.Length; index++)
 		{
-			this.button_idx[index] = Settings.data[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(this._name, "_Num"), index)];
+			this.button_idx[index] = Settings.data[this._name + "_Num" + index];
 		}
 		for (index = 0; index < this.buttons.Length; index++)
 		{
@@ -110,24 +108,24 @@ public class InputPanelBomb : MonoBehaviour
 
 	public virtual void SaveData()
 	{
-		Settings.data[Boo.Lang.Runtime.RuntimeServices.op_Addition(this._name, "_isCleared")] = isCleared;
+		Settings.data[this._name + "_isCleared"] = isCleared;
 		for (int index = 0; index < this.buttons.Length; index++)
 		{
-			Settings.data[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(this._name, "_Num"), index)] = this.button_idx[index];
+			Settings.data[this._name + "_Num" + index] = this.button_idx[index];
 		}
 		Settings.Save();
 	}
 
 	public virtual void ButtonTapped(string info)
 	{
-		string[] array = info.Split(",".ToCharArray());
-		int num = UnityBuiltins.parseInt(array[0]);
-		string text = array[1];
+		string[] args = info.Split(",".ToCharArray());
+		int no = int.Parse(args[0]);
+		string d = args[1];
 		if (isCleared == 0)
 		{
 			SoundManager.PlaySound(this.soundSwitch);
-			this.buttons[num].scr.SetNextPanel(text);
-			this.button_idx[num] = this.buttons[num].scr.GetSelectedIndex();
+			this.buttons[no].scr.SetNextPanel(d);
+			this.button_idx[no] = this.buttons[no].scr.GetSelectedIndex();
 		}
 	}
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [Serializable]
 public class InputPanelBombButton : MonoBehaviour
@@ -68,6 +67,6 @@ public class InputPanelBombButton : MonoBehaviour
 
 	public virtual void UpDownTapped(string d)
 	{
-		transform.parent.SendMessage("ButtonTapped", Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(no, ","), d));
+		transform.parent.SendMessage("ButtonTapped", no + "," + d);
 	}
 }
