@@ -27,7 +27,7 @@ public class HideItem : MonoBehaviour
 
 	public virtual bool IsHide()
 	{
-		bool flag = true;
+		bool result = true;
 		if (this.requirement != null)
 		{
 			int index = 0;
@@ -35,11 +35,11 @@ public class HideItem : MonoBehaviour
 			{
 				if (Settings.data[this.requirement[index].key] != this.requirement[index].v)
 				{
-					flag = false;
+					result = false;
 				}
 				index++;
 			}
 		}
-		return flag;
+		return result;
 	}
 }

@@ -12,7 +12,7 @@ public class clsRequirement
 
 	public static bool IsSatisfy(clsRequirement[] req)
 	{
-		bool flag = true;
+		bool result = true;
 		if (req != null)
 		{
 			int index = 0;
@@ -20,12 +20,12 @@ public class clsRequirement
 			{
 				if (Settings.data[req[index].key] != req[index].v)
 				{
-					flag = false;
+					result = false;
 					break;
 				}
 				index++;
 			}
 		}
-		return flag;
+		return result;
 	}
 }
