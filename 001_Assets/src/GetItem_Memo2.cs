@@ -23,7 +23,7 @@ public class GetItem_Memo2 : MonoBehaviour
 		_name = _item.name;
 		_key = "isv" + _name;
 		sp = transform.GetChild(0).gameObject;
-		coll = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+		coll = (BoxCollider2D)GetComponent(typeof(BoxCollider2D));
 	}
 
 	public virtual void OnEnable()

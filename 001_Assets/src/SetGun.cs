@@ -22,7 +22,7 @@ public class SetGun : MonoBehaviour
 	public virtual void Awake()
 	{
 		_name = _item.name;
-		_key = ("iss" + _name);
+		_key = "iss" + _name;
 		if (!parent)
 		{
 			parent = transform.parent.gameObject;
@@ -39,13 +39,13 @@ public class SetGun : MonoBehaviour
 		if (Settings.data[_key] == 1)
 		{
 			spSet.SetActive(true);
-			BoxCollider2D coll = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+			BoxCollider2D coll = (BoxCollider2D)GetComponent(typeof(BoxCollider2D));
 			coll.enabled = false;
 		}
 		else
 		{
 			spSet.SetActive(false);
-			BoxCollider2D coll = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+			BoxCollider2D coll = (BoxCollider2D)GetComponent(typeof(BoxCollider2D));
 			coll.enabled = true;
 		}
 	}

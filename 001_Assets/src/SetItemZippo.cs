@@ -16,7 +16,7 @@ public class SetItemZippo : MonoBehaviour
 	public virtual void Awake()
 	{
 		_name = _item.name;
-		_key = ("iss" + _name);
+		_key = "iss" + _name;
 	}
 
 	public virtual void OnEnable()
@@ -29,13 +29,13 @@ public class SetItemZippo : MonoBehaviour
 		if (Settings.data[_key] == 1)
 		{
 			spSet.SetActive(true);
-			BoxCollider2D coll = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+			BoxCollider2D coll = (BoxCollider2D)GetComponent(typeof(BoxCollider2D));
 			coll.enabled = false;
 		}
 		else
 		{
 			spSet.SetActive(false);
-			BoxCollider2D coll = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+			BoxCollider2D coll = (BoxCollider2D)GetComponent(typeof(BoxCollider2D));
 			coll.enabled = true;
 		}
 	}

@@ -25,7 +25,7 @@ public class SetItem_Hammer : MonoBehaviour
 	public virtual void Awake()
 	{
 		_name = _item.name;
-		_key = ("iss" + _name) + id;
+		_key = "iss" + _name + id;
 		if (!parent)
 		{
 			parent = transform.parent.gameObject;

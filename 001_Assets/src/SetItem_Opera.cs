@@ -23,7 +23,7 @@ public class SetItem_Opera : MonoBehaviour
 	public virtual void Awake()
 	{
 		_name = _item.name;
-		_key = ("iss" + _name);
+		_key = "iss" + _name;
 		if (!parent)
 		{
 			parent = transform.parent.gameObject;

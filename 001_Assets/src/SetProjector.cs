@@ -30,7 +30,7 @@ public class SetProjector : MonoBehaviour
 	public virtual void Awake()
 	{
 		_name = _item.name;
-		_key = ("iss" + _name);
+		_key = "iss" + _name;
 		if (!parent)
 		{
 			parent = transform.parent.gameObject;

@@ -13,11 +13,9 @@ public class clockPanel : MonoBehaviour
 
 	public virtual void hideAll()
 	{
-		int i = 0;
-		GameObject[] _items1 = objs;
-		for (int _i1 = _items1.Length; i < _i1; i++)
+		for (int i = 0; i < objs.Length; i++)
 		{
-			_items1[i].SetActive(false);
+			objs[i].SetActive(false);
 		}
 	}
 

@@ -23,10 +23,8 @@ public class ManagerComm : MonoBehaviour
 	public virtual void ChangeFrame (int _idx)
 	{
 		int frameIndex = 0;
-		GameObject[] frameList = frames;
-		int frameCount = frameList.Length;
-		while (frameIndex < frameCount) {
-			frameList[frameIndex].SetActive(false);
+		while (frameIndex < frames.Length) {
+			frames[frameIndex].SetActive(false);
 			frameIndex++;
 		}
 		idx = _idx;

@@ -30,11 +30,9 @@ public class OnMouseUp : MonoBehaviour
 	public virtual void Start ()
 	{
 		isPressed = false;
-		eOnMouseUpKind currentKind;
-		currentKind = kind;
-		if (currentKind == eOnMouseUpKind.ParentParent) {
+		if (kind == eOnMouseUpKind.ParentParent) {
 			callObject = transform.parent.transform.parent.gameObject;
-		} else if (currentKind == eOnMouseUpKind.Parent) {
+		} else if (kind == eOnMouseUpKind.Parent) {
 			callObject = transform.parent.gameObject;
 		} else if (!callObject) {
 			Debug.Log("Error!! Button CallObject not set.");

@@ -53,11 +53,9 @@ public class OnMouseUpGUI : MonoBehaviour
 			tx = txJa;
 		}
 		tx.SetActive(true);
-		eOnMouseUpKind currentKind;
-		currentKind = kind;
-		if (currentKind == eOnMouseUpKind.ParentParent) {
+		if (kind == eOnMouseUpKind.ParentParent) {
 			callObject = transform.parent.transform.parent.gameObject;
-		} else if (currentKind == eOnMouseUpKind.Parent) {
+		} else if (kind == eOnMouseUpKind.Parent) {
 			callObject = transform.parent.gameObject;
 		} else if (!callObject) {
 			Debug.Log("Error!! Button CallObject not set.");

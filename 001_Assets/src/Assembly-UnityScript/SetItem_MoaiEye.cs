@@ -45,8 +45,7 @@ public class SetItem_MoaiEye : MonoBehaviour
 
 	public virtual void SetEnable ()
 	{
-		BoxCollider2D boxCollider2D;
-		boxCollider2D = ((BoxCollider2D)GetComponent(typeof(BoxCollider2D)));
+		BoxCollider2D boxCollider2D = (BoxCollider2D)GetComponent(typeof(BoxCollider2D));
 		if (Settings.data[_key] == 1) {
 			spSet.SetActive(true);
 			boxCollider2D.enabled = false;
@@ -58,7 +57,7 @@ public class SetItem_MoaiEye : MonoBehaviour
 
 	public virtual void OnMouseUp ()
 	{
-		if (((ItemManager.IsSelect(_name1) && Settings.data[_key] == 0) || (ItemManager.IsSelect(_name2) && Settings.data[_key] == 0))) {
+		if ((ItemManager.IsSelect(_name1) && Settings.data[_key] == 0) || (ItemManager.IsSelect(_name2) && Settings.data[_key] == 0)) {
 			Settings.data[_key] = 1;
 			SoundManager.PlaySound(soundSet);
 			SetEnable();

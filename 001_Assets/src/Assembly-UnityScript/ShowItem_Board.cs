@@ -32,8 +32,7 @@ public class ShowItem_Board : MonoBehaviour
 
 	public virtual bool IsShow ()
 	{
-		bool result;
-		result = true;
+		bool result = true;
 		if (Settings.data["Board_Num" + no] == 0) {
 			result = false;
 		}

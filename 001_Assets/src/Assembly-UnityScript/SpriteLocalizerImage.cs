@@ -17,7 +17,7 @@ public class SpriteLocalizerImage : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		sr = ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer)));
+		sr = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
 		if (Application.systemLanguage == SystemLanguage.Japanese && spJapanese) {
 			sr.sprite = spJapanese;
 		}

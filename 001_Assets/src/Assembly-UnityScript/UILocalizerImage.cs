@@ -18,7 +18,7 @@ public class UILocalizerImage : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		sp = ((Image)gameObject.GetComponent(typeof(Image)));
+		sp = (Image)gameObject.GetComponent(typeof(Image));
 		if (Application.systemLanguage == SystemLanguage.Japanese && spJapanese) {
 			sp.sprite = spJapanese;
 		}

@@ -21,7 +21,7 @@ public class UILocalizerText : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		txt = ((Text)gameObject.GetComponent(typeof(Text)));
+		txt = (Text)gameObject.GetComponent(typeof(Text));
 		if (Application.systemLanguage == SystemLanguage.Japanese) {
 			if (textJapanese != string.Empty) {
 				txt.text = textJapanese;

@@ -24,16 +24,16 @@ public class E_SafeHole : MonoBehaviour
 	{
 		if (Settings.data ["isvHole"] == 1) {	// iron ball
 			if (ItemManager.IsSelect ("IronBall")) {
-				SoundManager.PlaySound("Fall");;
+				SoundManager.PlaySound("Fall");
 				ItemManager.HideItem ("IronBall");
-				Settings.data ["issIronBall"] = 1;;
+				Settings.data ["issIronBall"] = 1;
 				Settings.Save();
 			}
 		} else {	// hammer
 			if (ItemManager.IsSelect ("Hammer")) {
-				SoundManager.PlaySound("Slash");;
+				SoundManager.PlaySound("Slash");
 				ItemManager.HideItem ("Hammer");
-				Settings.data ["isvHole"] = 1;;
+				Settings.data ["isvHole"] = 1;
 				Hole.SetActive(true);
 				Settings.Save();
 			}

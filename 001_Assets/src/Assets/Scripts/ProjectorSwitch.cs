@@ -57,7 +57,7 @@ public class ProjectorSwitch : MonoBehaviour
 	{
 		if (Settings.data [_key] == 0) {
 			if (ItemManager.IsSelect(_name)) {
-				Settings.data [_key] = 1;;
+				Settings.data [_key] = 1;
 				SoundManager.PlaySound(soundSet);
 				SetEnable ();
 				ItemManager.HideItem (_name);
@@ -65,7 +65,7 @@ public class ProjectorSwitch : MonoBehaviour
 			}
 		} else {
 			if (Settings.data ["Switch_Num"] == 0) {
-				Settings.data ["Switch_Num"] = 1;;
+				Settings.data ["Switch_Num"] = 1;
 				SoundManager.PlaySound(soundChange);
 				SetEnable ();
 				Settings.Save();

@@ -7,8 +7,7 @@ public class FrameManager : MonoBehaviour {
     public GameObject[] _frames;
 
     void Start() {
-        string nm = null;
-        nm = PlayerPrefs.GetString("CurrentFrame", "N");
+        string nm = PlayerPrefs.GetString("CurrentFrame", "N");
         Debug.Log("START VIEW : " + nm );
         
         _frames = new GameObject[transform.childCount];
