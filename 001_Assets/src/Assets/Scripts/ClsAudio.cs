@@ -5,7 +5,7 @@ public class ClsAudio : MonoBehaviour
 {
 	[SerializeField] AudioSource[] sounds;
 
-	public virtual void PlaySoundSE_RayAllSelf(int i)
+	public virtual void PlaySoundSE(int i)
 	{
 		SoundManager.PlaySound (sounds [i]);
 	}

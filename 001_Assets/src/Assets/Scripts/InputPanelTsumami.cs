@@ -142,7 +142,7 @@ class InputPanelTsumami : ClsAudio
 	public virtual void ButtonTapped()
 	{
 		if (isCleared == 0) {
-			PlaySoundSE_RayAllSelf(0);
+			PlaySoundSE(0);
 			int cnt = GetOpenButtonCnt (buttons);
 			//全開放されたらクリア
 			//半分以下だったら閉じる
@@ -204,7 +204,7 @@ class InputPanelTsumami : ClsAudio
 		if (OpenAfterClear) {
 			if (isCleared == 1) {
 				transform.parent.gameObject.SetActive (false);
-				PlaySoundSE_RayAllSelf(2);
+				PlaySoundSE(2);
 				nextFrame.SetActive (true);
 			}
 		}
