@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 9: the bomb.
+// The bomb.
 public class BombTests : GameTest
 {
 	GameObject bomb, panel, room, door;

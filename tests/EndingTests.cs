@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Parts;
 
-// Job 12: the ending, with the ranking server's stand-in.
+// The ending, with the ranking server's stand-in.
 public class EndingTests : GameTest
 {
 	static string Number => At("edManager/GUI/No").GetComponent<Text>().text;

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 4: moving between views.
+// Moving between views.
 public class FrameTests : GameTest
 {
 	static clsRequirement[] Req(string key, int v) => new[] { new clsRequirement { key = key, v = v } };

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 11: hints, through the example's room.
+// Hints, through the example's room.
 public class HintTests : GameTest
 {
 	const string Hint = "HintManager/Hint/";

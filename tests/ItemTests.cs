@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 5: the inventory.
+// The inventory.
 public class ItemTests : GameTest
 {
 	static GameObject PickUp<T>(string item, bool shown = true) where T : Component

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Parts;
 
-// Job 13: what the player reads follows the phone's language.
+// What the player reads follows the phone's language.
 public class LanguageTests : GameTest
 {
 	[Theory]

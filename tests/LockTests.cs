@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 7: locks.
+// Locks.
 public class LockTests : GameTest
 {
 	[Fact]

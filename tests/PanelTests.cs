@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 8: the code panels.
+// The code panels.
 public class PanelTests : GameTest
 {
 	GameObject panel, next;

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 3: into the room, back to the title, and continue.
+// Into the room, back to the title, and continue.
 public class RoomTests : GameTest
 {
 	static void NewGame()

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 1: start and saved game.
+// Start and saved game.
 public class StartTests : GameTest
 {
 	[Fact]

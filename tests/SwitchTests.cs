@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 10: switches and scene helpers.
+// Switches and scene helpers.
 public class SwitchTests : GameTest
 {
 	static bool Shown(GameObject parent, string child) => parent.transform.Find(child).gameObject.activeSelf;

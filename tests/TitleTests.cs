@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 2: the title, how-to and information pages.
+// The title, how-to and information pages.
 public class TitleTests : GameTest
 {
 	static void Title(bool saved = false)

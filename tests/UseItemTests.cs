@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Parts;
 
-// Job 6: using the selected item.
+// Using the selected item.
 public class UseItemTests : GameTest
 {
 	static bool Held(string item) => ItemManager.GetSlotItem(item) != null;
